@@ -130,7 +130,7 @@ namespace Privivio.Forms
         {
             // Rectangles and the character range are filled in before marshalling, since the
             // native side only sees the copy made by StructureToPtr.
-            NativeMethods.RichTextBox.FormatRange range = new NativeMethods.RichTextBox.FormatRange();
+            FormatRange range = new FormatRange();
             IntPtr hdc = IntPtr.Zero;
             IntPtr lParam = IntPtr.Zero;
             int result = 0;

@@ -90,6 +90,73 @@ namespace Privivio.Forms {
       Undefined = -9999999, // No change in current state 
     }
 
+    public enum LineSpacingFlags {
+      LineSpaceSingle = 0,
+      LineSpace1pt5 = 1,
+      LineSpaceDouble = 2,
+      LineSpaceAtLeast = 3,
+      LineSpaceExactly = 4,
+      LineSpaceMultiple = 5,
+    }
+
+    public enum ListTypeFlags {
+      ListNone = 0,
+      ListBullet = 1,
+      ListNumberAsArabic = 2,
+      ListNumberAsLCLetter = 3,
+      ListNumberAsUCLetter = 4,
+      ListNumberAsLCRoman = 5,
+      ListNumberAsUCRoman = 6,
+      ListNumberAsSequence = 7,
+      ListParentheses = 0x10000,
+      ListPeriod = 0x20000,
+      ListPlain = 0x30000,
+    }
+
+    public enum ResetFlags {
+      Undefined = -9999999,
+      Default = -9999996,
+      ApplyNow = 0,
+      ApplyLater = 1,
+      TrackParms = 2,
+      CacheParms = 3,
+    }
+
+    public enum TabLeaderFlags {
+      Spaces = 0,
+      Dots = 1,
+      Dashes = 2,
+      Lines = 3,
+    }
+
+    public enum UnderlineFlags {
+      None = 0,
+      Single = 1,
+      Words = 2,
+      Double = 3,
+      Dotted = 4,
+      Dash = 5,
+      DashDot = 6,
+      DashDotDot = 7,
+      Wave = 8,
+      Thick = 9,
+      Hair = 10,
+    }
+
+    [StructLayout(LayoutKind.Sequential)]
+    public struct REOBJECT {
+      public int cbStruct;
+      public int cp;
+      public Guid clsid;
+      public IntPtr poleobj;
+      public IntPtr pstg;
+      public IntPtr polesite;
+      public System.Drawing.Size sizel;
+      public int dvaspect;
+      public int dwFlags;
+      public int dwUser;
+    }
+
     /// <summary>
     /// Methods must stay in the native vtable order. PreserveSig returns the HRESULT as an int
     /// instead of throwing.
