@@ -29,7 +29,6 @@ static const GUID iids[] = {
   { 0x8CC497C0, 0xA1DF, 0x11CE, { 0x80, 0x98, 0x00, 0xAA, 0x00, 0x47, 0xBE, 0x5D } }, /* ITextDocument */
 };
 
-static Object object;
 static int references;
 
 static unsigned int AddRef(Object *self) { return ++references; }
@@ -64,10 +63,11 @@ static const void *vtbl[19] = {
   (const void *)NotImplemented,
 };
 
+static Object object = { vtbl };
+
 int SendMessage(void *hWnd, int msg, int wParam, void *lParam) {
   switch (msg) {
     case EM_GETOLEINTERFACE:
-      object.vtbl = vtbl;
       AddRef(&object);
       *(void **)lParam = &object;
       return 1;
