@@ -56,9 +56,9 @@ namespace Privivio.Forms {
 
   public class ControlValidatorRangeUtilDateTime: IControlValidatorRangeTraits<DateTime> {
     public bool LessEq(DateTime a, DateTime b) { 
-      // Compares the 64-bit ToBinary encodings of the two values rather than the DateTime values
-      // themselves.
-      return a.ToBinary() <= b.ToBinary();
+      // Compares the DateTime values themselves, so a bound of local kind and a parsed value of
+      // unspecified kind are ordered by their ticks.
+      return a <= b;
     }
   }
 

@@ -69,6 +69,9 @@ public class ControlValidatorTests {
     Assert.True(Check(year, "2020-01-01"));
     Assert.True(Check(year, "2020-12-31"));
     Assert.False(Check(year, "2021-01-01"));
+    ControlValidatorRange<DateTime, ControlValidatorRangeUtilDateTime> localYear = new ControlValidatorRange<DateTime, ControlValidatorRangeUtilDateTime>(new DateTime(2020, 1, 1, 0, 0, 0, DateTimeKind.Local), new DateTime(2020, 12, 31, 0, 0, 0, DateTimeKind.Local));
+    Assert.True(Check(localYear, "2020-06-01"));
+    Assert.False(Check(localYear, "2021-01-01"));
   }
 
   [Fact]
