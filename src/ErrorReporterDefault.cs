@@ -44,7 +44,8 @@ namespace Privivio.Forms {
 
       public void Detach() {
         ReleaseHandle();
-        _brush = null;
+        _control.HandleDestroyed -= OnHandleDestroyed;
+        _brush.Dispose();
       }
 
       protected override void WndProc(ref Message message) {
