@@ -47,6 +47,14 @@ namespace Privivio.Forms
             }
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && _dataSource != null)
+                _dataSource.ListChanged -= DataSource_ListChanged;
+
+            base.Dispose(disposing);
+        }
+
         private void DataSource_ListChanged(object sender, ListChangedEventArgs e)
         {
             switch (e.ListChangedType)

@@ -73,5 +73,12 @@ namespace Privivio.Forms {
       }
     }
 
+    protected override void Dispose(bool disposing) {
+      if (disposing && _dataSource != null) {
+        _dataSource.ListChanged -= DataSource_ListChanged;
+      }
+      base.Dispose(disposing);
+    }
+
   }
 }
