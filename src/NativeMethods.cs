@@ -8,11 +8,11 @@ namespace Privivio.Forms
     /// </summary>
     internal static class NativeMethods
     {
-        [DllImport("user32.dll", EntryPoint = "SendMessage")]
-        public static extern int Window_MessageSend(IntPtr hWnd, int msg, int wParam, out IntPtr lParam);
+        [DllImport("user32.dll")]
+        public static extern int SendMessage(IntPtr hWnd, int msg, int wParam, out IntPtr lParam);
 
-        [DllImport("user32.dll", EntryPoint = "SendMessage")]
-        public static extern int Window_MessageSend(IntPtr hWnd, int msg, int wParam, IntPtr lParam);
+        [DllImport("user32.dll")]
+        public static extern int SendMessage(IntPtr hWnd, int msg, int wParam, IntPtr lParam);
 
         public static class RichTextBox
         {

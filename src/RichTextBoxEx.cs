@@ -47,7 +47,7 @@ namespace Privivio.Forms
 
                 try
                 {
-                    if (NativeMethods.Window_MessageSend(this.Handle, NativeMethods.RichTextBox.EM_GETOLEINTERFACE, 0, out ptr) == 0)
+                    if (NativeMethods.SendMessage(this.Handle, NativeMethods.RichTextBox.EM_GETOLEINTERFACE, 0, out ptr) == 0)
                         return null;
 
                     // The cast yields null when the interface does not implement IRichEditOle.
@@ -79,7 +79,7 @@ namespace Privivio.Forms
 
                 try
                 {
-                    if (NativeMethods.Window_MessageSend(this.Handle, NativeMethods.RichTextBox.EM_GETOLEINTERFACE, 0, out ptr) == 0)
+                    if (NativeMethods.SendMessage(this.Handle, NativeMethods.RichTextBox.EM_GETOLEINTERFACE, 0, out ptr) == 0)
                         return null;
 
                     // The same OLE interface is queried for ITextDocument; the cast yields null
@@ -110,7 +110,7 @@ namespace Privivio.Forms
         {
             // A null lParam makes the control free its cached formatting information, so call this
             // once after the last page.
-            NativeMethods.Window_MessageSend(this.Handle, NativeMethods.RichTextBox.EM_FORMATRANGE, 0, IntPtr.Zero);
+            NativeMethods.SendMessage(this.Handle, NativeMethods.RichTextBox.EM_FORMATRANGE, 0, IntPtr.Zero);
         }
 
         /// <summary>
@@ -166,7 +166,7 @@ namespace Privivio.Forms
                 Marshal.StructureToPtr(range, lParam, false);
                 // wParam 0 only measures; nonzero renders. The result is the first character that
                 // did not fit, to pass as charFrom for the next page.
-                result = NativeMethods.Window_MessageSend(this.Handle, NativeMethods.RichTextBox.EM_FORMATRANGE, measureOnly ? 0 : 1, lParam);
+                result = NativeMethods.SendMessage(this.Handle, NativeMethods.RichTextBox.EM_FORMATRANGE, measureOnly ? 0 : 1, lParam);
             }
             finally
             {
