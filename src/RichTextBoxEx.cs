@@ -23,9 +23,9 @@ namespace Privivio.Forms
         /// Converts hundredths of an inch, the unit of PrintPageEventArgs bounds, to twips (1/1440
         /// inch), the unit FORMATRANGE expects; 100 hundredths (one inch) gives 1440.
         /// </summary>
-        int HundredthInchToTwips(int inch)
+        int HundredthInchToTwips(int hundredthInch)
         {
-            return (int)(14.4 * inch);
+            return (int)(14.4 * hundredthInch);
         }
 
         #endregion WM_PRINTCLIENT
